@@ -78,7 +78,7 @@ namespace ChargeDisplay
             131072,
             262144,
             524288,
-            1048580
+            1048576
         };
 
         /// <summary>
