@@ -9,6 +9,9 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 
 using System.Windows.Forms.DataVisualization.Charting;
+using Charge_Display;
+using MySerialPort = Charge_Display.SerialPort;
+using MySerialPortSettings = Charge_Display.SerialPortSettings;
 
 
 namespace ChargeDisplay

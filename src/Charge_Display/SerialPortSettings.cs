@@ -1,0 +1,13 @@
+namespace Charge_Display
+{
+    /// <summary>
+    /// Line settings that SerialPort.SetSerialPortSerrings applies to an open port
+    /// </summary>
+    public class SerialPortSettings
+    {
+        public SerialPort.LineSpeed baud;
+        public SerialPort.ByteSize dataBits;
+        public SerialPort.Parity parity;
+        public SerialPort.StopBits stopBit;
+    }
+}
