@@ -179,19 +179,21 @@ namespace ChargeDisplay.Tests
         [Test]
         public void Disconnect_LostBoardClosesThePortWithAMessage()
         {
-            Charger charger = new Charger("COM62", Packet);
-            m_form = UI.Open();
-            ConnectAndWaitForData("COM62");
-            Stopwatch silence = new Stopwatch();
-            CollectionAssert.AreEqual(new[] { "Port Disconnected" }, UI.Messages(() =>
+            using (Charger charger = new Charger("COM62", Packet))
             {
-                charger.Dispose();
-                silence.Start();
-                UI.WaitFor(() => UI.Text(m_form, "buttonConnect") == "Connect");
-            }));
-            Assert.Less(silence.ElapsedMilliseconds, 2000);
-            Assert.IsTrue(Ports.Enabled);
-            Assert.AreEqual("", Ports.Text);
+                m_form = UI.Open();
+                ConnectAndWaitForData("COM62");
+                Stopwatch silence = new Stopwatch();
+                CollectionAssert.AreEqual(new[] { "Port Disconnected" }, UI.Messages(() =>
+                {
+                    charger.Dispose();
+                    silence.Start();
+                    UI.WaitFor(() => UI.Text(m_form, "buttonConnect") == "Connect");
+                }));
+                Assert.Less(silence.ElapsedMilliseconds, 2000);
+                Assert.IsTrue(Ports.Enabled);
+                Assert.AreEqual("", Ports.Text);
+            }
         }
 
         static void Raise(ComPortChangeEvents events, string handler, string port)

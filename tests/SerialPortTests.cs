@@ -82,15 +82,17 @@ namespace ChargeDisplay.Tests
         [Test]
         public void SerialPort_PortWhoseBoardIsGoneIsNotOpen()
         {
-            Charger charger = new Charger("COM83", Packet);
-            SerialPort port = new SerialPort();
-            Assert.AreEqual(0, port.OpenPort("COM83"));
-            charger.Dispose();
-            Assert.IsFalse(port.IsOpen());
-            byte[] buffer;
-            Assert.AreEqual(-1, port.Read(out buffer));
-            Assert.AreEqual("COM-port is not available! Please check connection.", port.GetLastError());
-            Assert.AreEqual(0, port.ClosePort());
+            using (Charger charger = new Charger("COM83", Packet))
+            {
+                SerialPort port = new SerialPort();
+                Assert.AreEqual(0, port.OpenPort("COM83"));
+                charger.Dispose();
+                Assert.IsFalse(port.IsOpen());
+                byte[] buffer;
+                Assert.AreEqual(-1, port.Read(out buffer));
+                Assert.AreEqual("COM-port is not available! Please check connection.", port.GetLastError());
+                Assert.AreEqual(0, port.ClosePort());
+            }
         }
     }
 }
