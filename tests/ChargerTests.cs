@@ -13,18 +13,8 @@ namespace ChargeDisplay.Tests
     /// graph and disconnecting.
     /// </summary>
     [TestFixture]
-    public class ChargerTests
+    public class ChargerTests : WindowTests
     {
-        const string Packet = "2 0 0C80 7000 0BB8";
-        BatteryChargerUI m_form;
-
-        [TearDown]
-        public void CloseWindow()
-        {
-            m_form.Close();
-            m_form.Dispose();
-        }
-
         ComboBox Ports
         {
             get { return UI.Find<ComboBox>(m_form, "comboboxCom"); }
@@ -35,18 +25,12 @@ namespace ChargeDisplay.Tests
             get { return UI.Find<Chart>(m_form, "chart1"); }
         }
 
-        void ConnectAndWaitForData(string com)
-        {
-            UI.Connect(m_form, com);
-            Assert.IsTrue(UI.WaitFor(() => UI.Text(m_form, "textBox_State") != ""), "no packet shown");
-        }
-
         [Test]
         public void PortList_ListsTheSystemsComPorts()
         {
-            using (new Charger("COM21", Packet))
-            using (Charger second = new Charger("COM22", Packet))
-            using (new Charger("LPT1", Packet))
+            using (new Charger("COM21", Charger.Packet))
+            using (Charger second = new Charger("COM22", Charger.Packet))
+            using (new Charger("LPT1", Charger.Packet))
             {
                 m_form = UI.Open();
                 CollectionAssert.AreEquivalent(new[] { "COM21", "COM22" }, Ports.Items);
@@ -58,7 +42,7 @@ namespace ChargeDisplay.Tests
         [Test]
         public void Connect_OpensTheSelectedPortAt115200_8N1()
         {
-            using (Charger charger = new Charger("COM31", Packet))
+            using (Charger charger = new Charger("COM31", Charger.Packet))
             {
                 m_form = UI.Open();
                 UI.Connect(m_form, "COM31");
@@ -75,7 +59,7 @@ namespace ChargeDisplay.Tests
         [Test]
         public void Connect_NoPortSelectedOrPortThatCannotBeOpened()
         {
-            using (new Charger("COM32", Packet))
+            using (new Charger("COM32", Charger.Packet))
             {
                 m_form = UI.Open();
                 CollectionAssert.AreEqual(new[] { "An error occurred while connecting to the port. Ensure " +
@@ -99,7 +83,7 @@ namespace ChargeDisplay.Tests
             using (new Charger("COM41", "6 1 0C80 7000 0BB8"))
             {
                 m_form = UI.Open();
-                ConnectAndWaitForData("COM41");
+                ShownAfterConnect("COM41", "textBox_State");
                 Assert.AreEqual("Charge Complete", UI.Text(m_form, "textBox_State"));
                 Assert.AreEqual("Over Voltage Error", UI.Text(m_form, "textBox_Error"));
                 Assert.AreEqual("4.050", UI.Text(m_form, "textBox_Voltage"));
@@ -128,7 +112,7 @@ namespace ChargeDisplay.Tests
         public void ChargerData_PacketWithoutStartMarkerIsFlushed()
         {
             // The sixth field is the start byte: 'A' instead of '\n'
-            using (new Charger("COM43", Packet + " 41"))
+            using (new Charger("COM43", Charger.Packet + " 41"))
             {
                 m_form = UI.Open();
                 UI.Connect(m_form, "COM43");
@@ -142,10 +126,10 @@ namespace ChargeDisplay.Tests
         [Test]
         public void Graph_AddsVoltageAndCurrentPointsAndClears()
         {
-            using (new Charger("COM51", Packet))
+            using (new Charger("COM51", Charger.Packet))
             {
                 m_form = UI.Open();
-                ConnectAndWaitForData("COM51");
+                ShownAfterConnect("COM51", "textBox_State");
                 Series voltage = Chart.Series[0], current = Chart.Series[1];
                 Assert.AreEqual(voltage.Points.Count, current.Points.Count);
                 Assert.Greater(voltage.Points.Count, 1);
@@ -163,10 +147,10 @@ namespace ChargeDisplay.Tests
         [Test]
         public void Disconnect_ClosesThePort()
         {
-            using (new Charger("COM61", Packet))
+            using (new Charger("COM61", Charger.Packet))
             {
                 m_form = UI.Open();
-                ConnectAndWaitForData("COM61");
+                ShownAfterConnect("COM61", "textBox_State");
                 UI.Click(m_form, "buttonConnect");
                 Assert.AreEqual("Connect", UI.Text(m_form, "buttonConnect"));
                 Assert.IsTrue(UI.WaitFor(() => UI.Status(m_form) == "Port disconnected"));
@@ -179,10 +163,10 @@ namespace ChargeDisplay.Tests
         [Test]
         public void Disconnect_LostBoardClosesThePortWithAMessage()
         {
-            using (Charger charger = new Charger("COM62", Packet))
+            using (Charger charger = new Charger("COM62", Charger.Packet))
             {
                 m_form = UI.Open();
-                ConnectAndWaitForData("COM62");
+                ShownAfterConnect("COM62", "textBox_State");
                 Stopwatch silence = new Stopwatch();
                 CollectionAssert.AreEqual(new[] { "Port Disconnected" }, UI.Messages(() =>
                 {
@@ -207,12 +191,12 @@ namespace ChargeDisplay.Tests
         [Test]
         public void PortArrivalAndRemoval_RefreshThePortList()
         {
-            using (new Charger("COM71", Packet))
+            using (new Charger("COM71", Charger.Packet))
             {
                 m_form = UI.Open();
                 ComPortChangeEvents events = (ComPortChangeEvents)typeof(BatteryChargerUI)
                     .GetField("m_msgRS232", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_form);
-                using (new Charger("COM72", Packet))
+                using (new Charger("COM72", Charger.Packet))
                 {
                     Raise(events, "m_deviceArrived", "COM72");
                     Assert.IsTrue(UI.WaitFor(() => Ports.Items.Contains("COM72")));

@@ -39,6 +39,9 @@ namespace ChargeDisplay.Tests
     /// </summary>
     class Charger : IDisposable
     {
+        // With the default settings: current 0C80 is 1000 mA, voltage 7000 is 4.050 V, temperature 0BB8 is 30.
+        public const string Packet = "2 0 0C80 7000 0BB8";
+
         [DllImport("libc")]
         static extern int kill(int pid, int signal);
 
@@ -169,6 +172,34 @@ namespace ChargeDisplay.Tests
         {
             Find<ComboBox>(form, "comboboxCom").SelectedItem = com;
             Click(form, "buttonConnect");
+        }
+    }
+
+    /// <summary>
+    /// Tests of the main window, which each test opens and which is closed after it.
+    /// </summary>
+    public abstract class WindowTests
+    {
+        protected BatteryChargerUI m_form;
+
+        [TearDown]
+        public void CloseWindow()
+        {
+            if (m_form == null)
+                return;
+            m_form.Close();
+            m_form.Dispose();
+            m_form = null;
+        }
+
+        /// <summary>
+        /// Connects to the port and waits for the field to show a packet.
+        /// </summary>
+        protected string ShownAfterConnect(string com, string field)
+        {
+            UI.Connect(m_form, com);
+            Assert.IsTrue(UI.WaitFor(() => UI.Text(m_form, field) != ""), "no packet shown");
+            return UI.Text(m_form, field);
         }
     }
 }

@@ -9,30 +9,12 @@ namespace ChargeDisplay.Tests
     /// The main window's start, its measurement settings and the Chart Settings window.
     /// </summary>
     [TestFixture]
-    public class MainWindowTests
+    public class MainWindowTests : WindowTests
     {
-        // With the default settings: current 0C80 is 1000 mA, voltage 7000 is 4.050 V, temperature 0BB8 is 30.
-        const string Packet = "2 0 0C80 7000 0BB8";
-        BatteryChargerUI m_form;
-
-        [TearDown]
-        public void CloseWindow()
-        {
-            m_form.Close();
-            m_form.Dispose();
-        }
-
-        string ShownAfterConnect(string com, string field)
-        {
-            UI.Connect(m_form, com);
-            Assert.IsTrue(UI.WaitFor(() => UI.Text(m_form, field) != ""), "no packet shown");
-            return UI.Text(m_form, field);
-        }
-
         [Test]
         public void Start_OpensWithDefaultsAndThePortList()
         {
-            using (new Charger("COM11", Packet))
+            using (new Charger("COM11", Charger.Packet))
             {
                 m_form = UI.Open();
                 Assert.AreEqual("Charge Display", m_form.Text);
@@ -111,7 +93,7 @@ namespace ChargeDisplay.Tests
         [Test]
         public void TemperatureSetting_TakesTheScale()
         {
-            using (new Charger("COM14", Packet))
+            using (new Charger("COM14", Charger.Packet))
             {
                 m_form = UI.Open();
                 UI.Find<TextBox>(m_form, "textBox1_TempScale").Text = "0.1";
@@ -124,7 +106,7 @@ namespace ChargeDisplay.Tests
         [Test]
         public void TemperatureSetting_BadScaleShowsZero()
         {
-            using (new Charger("COM15", Packet))
+            using (new Charger("COM15", Charger.Packet))
             {
                 m_form = UI.Open();
                 UI.Find<TextBox>(m_form, "textBox1_TempScale").Text = "abc";
@@ -139,7 +121,7 @@ namespace ChargeDisplay.Tests
         [Test]
         public void Defaults_RestoreAndApplyTheDefaultSettings()
         {
-            using (new Charger("COM16", Packet))
+            using (new Charger("COM16", Charger.Packet))
             {
                 m_form = UI.Open();
                 UI.Find<ComboBox>(m_form, "ADCRescomboBox1").SelectedIndex = 0;

@@ -10,12 +10,10 @@ namespace ChargeDisplay.Tests
     [TestFixture]
     public class SerialPortTests
     {
-        const string Packet = "2 0 0C80 7000 0BB8";
-
         [Test]
         public void SerialPort_OpensSetsReadsAndCloses()
         {
-            using (new Charger("COM81", Packet))
+            using (new Charger("COM81", Charger.Packet))
             {
                 SerialPort port = new SerialPort();
                 Assert.AreEqual(0, port.OpenPort("COM81"));
@@ -45,7 +43,7 @@ namespace ChargeDisplay.Tests
         [Test]
         public void SerialPort_OpenIsExclusiveAndMissingPortsAreNamed()
         {
-            using (new Charger("COM82", Packet))
+            using (new Charger("COM82", Charger.Packet))
             {
                 SerialPort first = new SerialPort(), second = new SerialPort();
                 Assert.AreEqual(0, first.OpenPort("COM82"));
@@ -82,7 +80,7 @@ namespace ChargeDisplay.Tests
         [Test]
         public void SerialPort_PortWhoseBoardIsGoneIsNotOpen()
         {
-            using (Charger charger = new Charger("COM83", Packet))
+            using (Charger charger = new Charger("COM83", Charger.Packet))
             {
                 SerialPort port = new SerialPort();
                 Assert.AreEqual(0, port.OpenPort("COM83"));
