@@ -180,6 +180,27 @@ namespace ChargeDisplay.Tests
             }
         }
 
+        [Test]
+        public void Disconnect_WithNoDataEndsAtTheTimeoutAndTheNextConnectionStays()
+        {
+            using (Charger charger = new Charger("COM63", Charger.Packet))
+            {
+                m_form = UI.Open();
+                charger.Pause(true);
+                CollectionAssert.AreEqual(new[] { "Port Disconnected" }, UI.Messages(() =>
+                {
+                    UI.Connect(m_form, "COM63");
+                    UI.Click(m_form, "buttonConnect");
+                    UI.Pump(1000);
+                }));
+                charger.Pause(false);
+                ShownAfterConnect("COM63", "textBox_State");
+                UI.Pump(300);
+                Assert.AreEqual("Port COM63 connected", UI.Status(m_form));
+                Assert.AreEqual("Disconnect", UI.Text(m_form, "buttonConnect"));
+            }
+        }
+
         static void Raise(ComPortChangeEvents events, string handler, string port)
         {
             DeviceChangedHandler raise = (DeviceChangedHandler)typeof(ComPortChangeEvents)

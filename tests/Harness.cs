@@ -64,6 +64,14 @@ namespace ChargeDisplay.Tests
         }
 
         /// <summary>
+        /// Stops the board sending, with the port still there, or lets it go on.
+        /// </summary>
+        public void Pause(bool paused)
+        {
+            kill(m_process.Id, paused ? 19 : 18);
+        }
+
+        /// <summary>
         /// Ends the board as a person would, so that it takes its port off the list.
         /// </summary>
         public void Dispose()
@@ -71,6 +79,7 @@ namespace ChargeDisplay.Tests
             if (!m_process.HasExited)
             {
                 kill(m_process.Id, 15);
+                Pause(false);
                 m_process.WaitForExit();
             }
             File.Delete(m_data);

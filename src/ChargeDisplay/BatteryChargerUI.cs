@@ -469,6 +469,11 @@ namespace ChargeDisplay
                             // Set last: the timer only polls the port once this is true.
                             m_portConnected = true;            // Port is connected
                         }
+                        else
+                        {
+                            MessageBox.Show(m_mySerialPort.GetLastError());
+                            m_mySerialPort.ClosePort();
+                        }
 
                     }
                     else
@@ -671,8 +676,9 @@ namespace ChargeDisplay
                     //Connection Error
                     m_mySerialPort.ClosePort();
                     // This is the path that also ends a Disconnect when no data arrives, because
-                    // the worker then never runs to close the port.
+                    // the worker then never runs to close the port; its close request ends here too.
                     m_portConnected = false;
+                    m_closePort = false;
                     buttonConnect.Text = "Connect";
                     comboboxCom.Enabled = true;
                     comboboxCom.Text = "";
