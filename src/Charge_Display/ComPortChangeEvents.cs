@@ -140,10 +140,9 @@ namespace Charge_Display
 
             // Any exception below is swallowed, and the ports gathered before it are still
             // returned.
+            UIntPtr hKey = UIntPtr.Zero;
             try
             {
-                UIntPtr hKey;
-
                 // Open the key.
                 int ret = RegOpenKeyEx(
                     HKEY_LOCAL_MACHINE,
@@ -170,13 +169,10 @@ namespace Charge_Display
                         strVal = data.ToString();
 
                     // Keep only port names.
-                    if (strVal.StartsWith("COM")) {
+                    if (strVal != null && strVal.StartsWith("COM")) {
                         ports.Add(strVal);
                     }
                 }
-
-                // Close.
-                RegCloseKey(hKey);
             }
             catch
             {
@@ -187,6 +183,9 @@ namespace Charge_Display
                 // Runs on every exit path, including the early return.
                 if (tmpkey != null)
                     tmpkey.Close();
+                // Close.
+                if (hKey != UIntPtr.Zero)
+                    RegCloseKey(hKey);
             }
 
             return ports.ToArray();
