@@ -28,7 +28,7 @@
 /* Handles are file descriptors moved past this base, so that no handle is 0 or -1 */
 #define HANDLE_BASE 0x1000
 
-/* Laid out as the DCB of SerialPort.Classs.cs (and Win32) */
+/* Laid out as the DCB of SerialPort.cs (and Win32) */
 typedef struct
 {
     uint32_t DCBlength;
