@@ -24,7 +24,7 @@ namespace ChargeDisplay.Tests
                 settings.dataBits = SerialPort.ByteSize.Eight;
                 settings.parity = SerialPort.Parity.None;
                 settings.stopBit = SerialPort.StopBits.One;
-                Assert.AreEqual(0, port.SetSerialPortSerrings(settings), port.GetLastError());
+                Assert.AreEqual(0, port.SetSerialPortSettings(settings), port.GetLastError());
                 Assert.AreEqual(0, port.SetReadTimeout(100), port.GetLastError());
                 Assert.AreEqual(0, port.Flush(), port.GetLastError());
 
@@ -67,7 +67,7 @@ namespace ChargeDisplay.Tests
             Assert.AreEqual("COM-port is not available! Please check connection.", port.GetLastError());
             Assert.AreEqual(-1, port.SetReadTimeout(100));
             Assert.AreEqual("Failed to set timeout. Port is not opened.", port.GetLastError());
-            Assert.AreEqual(-1, port.SetSerialPortSerrings(new SerialPortSettings()));
+            Assert.AreEqual(-1, port.SetSerialPortSettings(new SerialPortSettings()));
             Assert.AreEqual("Failed to apply settings to port. Port is not opened.", port.GetLastError());
             Assert.AreEqual(-1, port.Flush());
             Assert.AreEqual("Can not discard COM port I/O buffers. Port is not opened.", port.GetLastError());

@@ -455,7 +455,7 @@ namespace ChargeDisplay
                         localSettings.dataBits = MySerialPort.ByteSize.Eight;
                         localSettings.parity = MySerialPort.Parity.None;
                         localSettings.stopBit = MySerialPort.StopBits.One;
-                        portStatus = m_mySerialPort.SetSerialPortSerrings(localSettings);
+                        portStatus = m_mySerialPort.SetSerialPortSettings(localSettings);
                        
                         if (portStatus >= 0)
                         {

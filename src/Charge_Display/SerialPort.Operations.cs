@@ -95,7 +95,7 @@ namespace Charge_Display
         /// Applies DCB-structure specific parameters 
         /// </summary>
         /// <param name="serSettings">Settings to apply to the COM port</param>
-        public int SetSerialPortSerrings(SerialPortSettings serSettings)
+        public int SetSerialPortSettings(SerialPortSettings serSettings)
         {
             if (!IsOpen())
             {

@@ -1,7 +1,7 @@
 namespace Charge_Display
 {
     /// <summary>
-    /// Line settings that SerialPort.SetSerialPortSerrings applies to an open port
+    /// Line settings that SerialPort.SetSerialPortSettings applies to an open port
     /// </summary>
     public class SerialPortSettings
     {
