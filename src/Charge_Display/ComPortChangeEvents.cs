@@ -132,8 +132,7 @@ namespace Charge_Display
 
             // The managed key supplies only the value names, and the data is read through the
             // native handle opened below.
-            String keyPath = m_ComPortsRegistryPath;
-            RegistryKey tmpkey = Registry.LocalMachine.OpenSubKey(keyPath);
+            RegistryKey tmpkey = Registry.LocalMachine.OpenSubKey(m_ComPortsRegistryPath);
             // No SERIALCOMM key gives an empty array, not null.
             if (tmpkey == null)
                 return ports.ToArray();
@@ -269,8 +268,8 @@ namespace Charge_Display
                     if (m_monitorKey != null)
                     {
                         // Get "safe" registry handle
-                        Object safe_handle1 = typeof(RegistryKey).InvokeMember("hkey", BindingFlags.GetField | BindingFlags.NonPublic | BindingFlags.Instance, null, m_monitorKey, null);
-                        registry_hkey = (IntPtr)typeof(SafeHandle).InvokeMember("handle", BindingFlags.GetField | BindingFlags.NonPublic | BindingFlags.Instance, null, safe_handle1, null);
+                        Object safe_handle = typeof(RegistryKey).InvokeMember("hkey", BindingFlags.GetField | BindingFlags.NonPublic | BindingFlags.Instance, null, m_monitorKey, null);
+                        registry_hkey = (IntPtr)typeof(SafeHandle).InvokeMember("handle", BindingFlags.GetField | BindingFlags.NonPublic | BindingFlags.Instance, null, safe_handle, null);
                     }
                 }
             }
@@ -301,10 +300,10 @@ namespace Charge_Display
                     if (0 == retval)
                     {
                         // Get the new ports.
-                        String[] m_ports_changed = ComPortChangeEvents.GetPortNames();
+                        String[] ports_changed = ComPortChangeEvents.GetPortNames();
 
                         // See which ports we got.
-                        foreach (String s1 in m_ports_changed)
+                        foreach (String s1 in ports_changed)
                         {
                             // Arrivals are new names missing from the previous list, and removals
                             // are the reverse. With previous {COM1, COM3} and new {COM1, COM4},
@@ -334,9 +333,9 @@ namespace Charge_Display
                         {
                             Boolean found = false;
                             // Make sure this device is gone
-                            for(int j=0; j<m_ports_changed.Length; j++)
+                            for(int j=0; j<ports_changed.Length; j++)
                             {
-                                if(m_ports_changed[j] == s2)
+                                if(ports_changed[j] == s2)
                                 {
                                     found = true;
                                     break;
@@ -351,7 +350,7 @@ namespace Charge_Display
                         }
 
                         // Store for next time.
-                        m_ports_prev = m_ports_changed;
+                        m_ports_prev = ports_changed;
                     }
                 }
             }
@@ -370,28 +369,28 @@ namespace Charge_Display
             // newer list, so concurrent subscribers are not lost.
             add
             {
-                DeviceChangedHandler ConvertedVariable = m_deviceArrived;
-                DeviceChangedHandler Original1 = default(DeviceChangedHandler);
+                DeviceChangedHandler current = m_deviceArrived;
+                DeviceChangedHandler original = default(DeviceChangedHandler);
                 do
                 {
-                    Original1 = ConvertedVariable;
-                    DeviceChangedHandler NewValue1 = (DeviceChangedHandler)Delegate.Combine(Original1, value);
-                    ConvertedVariable = System.Threading.Interlocked.CompareExchange(ref m_deviceArrived, NewValue1, Original1);
+                    original = current;
+                    DeviceChangedHandler updated = (DeviceChangedHandler)Delegate.Combine(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref m_deviceArrived, updated, original);
                 }
-                while (!(ReferenceEquals(ConvertedVariable, Original1))); //Loop until our changes are atomic...
+                while (!(ReferenceEquals(current, original))); //Loop until our changes are atomic...
             }
             // Same retry scheme as add, using Delegate.Remove.
             remove
             {
-                DeviceChangedHandler ConvertedVariable = m_deviceArrived;
-                DeviceChangedHandler Original1 = default(DeviceChangedHandler);
+                DeviceChangedHandler current = m_deviceArrived;
+                DeviceChangedHandler original = default(DeviceChangedHandler);
                 do
                 {
-                    Original1 = ConvertedVariable;
-                    DeviceChangedHandler NewValue1 = (DeviceChangedHandler)Delegate.Remove(Original1, value);
-                    ConvertedVariable = System.Threading.Interlocked.CompareExchange(ref m_deviceArrived, NewValue1, Original1);
+                    original = current;
+                    DeviceChangedHandler updated = (DeviceChangedHandler)Delegate.Remove(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref m_deviceArrived, updated, original);
                 }
-                while (!(ReferenceEquals(ConvertedVariable, Original1)));
+                while (!(ReferenceEquals(current, original)));
             }
         }
  
@@ -402,27 +401,27 @@ namespace Charge_Display
         {
             add
             {
-                DeviceChangedHandler ConvertedVariable = m_deviceRemoved;
-                DeviceChangedHandler Original2 = default(DeviceChangedHandler);
+                DeviceChangedHandler current = m_deviceRemoved;
+                DeviceChangedHandler original = default(DeviceChangedHandler);
                 do
                 {
-                    Original2 = ConvertedVariable;
-                    DeviceChangedHandler NewValue2 = (DeviceChangedHandler)Delegate.Combine(Original2, value);
-                    ConvertedVariable = System.Threading.Interlocked.CompareExchange(ref m_deviceRemoved, NewValue2, Original2);
+                    original = current;
+                    DeviceChangedHandler updated = (DeviceChangedHandler)Delegate.Combine(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref m_deviceRemoved, updated, original);
                 }
-                while (!(ReferenceEquals(ConvertedVariable, Original2))); //Loop until our changes are atomic...
+                while (!(ReferenceEquals(current, original))); //Loop until our changes are atomic...
             }
             remove
             {
-                DeviceChangedHandler ConvertedVariable = m_deviceRemoved;
-                DeviceChangedHandler Original2 = default(DeviceChangedHandler);
+                DeviceChangedHandler current = m_deviceRemoved;
+                DeviceChangedHandler original = default(DeviceChangedHandler);
                 do
                 {
-                    Original2 = ConvertedVariable;
-                    DeviceChangedHandler NewValue2 = (DeviceChangedHandler)Delegate.Remove(Original2, value);
-                    ConvertedVariable = System.Threading.Interlocked.CompareExchange(ref m_deviceRemoved, NewValue2, Original2);
+                    original = current;
+                    DeviceChangedHandler updated = (DeviceChangedHandler)Delegate.Remove(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref m_deviceRemoved, updated, original);
                 }
-                while (!(ReferenceEquals(ConvertedVariable, Original2)));
+                while (!(ReferenceEquals(current, original)));
             }
         }
 
