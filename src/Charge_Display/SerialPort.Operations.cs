@@ -103,8 +103,7 @@ namespace Charge_Display
                 return E_FAIL;
             }
 
-            DCB dcb;
-            dcb = new DCB();
+            DCB dcb = new DCB();
             // DCBLength must be set from the marshaled size before BuildCommDCB uses the
             // structure.
             dcb.DCBLength = (uint)Marshal.SizeOf(dcb);
@@ -144,7 +143,7 @@ namespace Charge_Display
             if (!Open(@"\\.\" + portName, false, out m_LastError))
                 return E_FAIL;
 
-            return 0;
+            return S_OK;
         }
 
         /// <summary>

@@ -515,8 +515,7 @@ namespace Charge_Display
             {
                 // The error code is read right after ReadFile, before another call can overwrite
                 // it.
-                string _err = Marshal.GetLastWin32Error().ToString();
-                m_LastError = "Failed to read data from COM port. Win Error code = " + _err;
+                m_LastError = "Failed to read data from COM port. Win Error code = " + Marshal.GetLastWin32Error();
                 return E_FAIL;
             }
 
