@@ -345,8 +345,7 @@ namespace ChargeDisplay
         {
             // The copy is taken under the lock so that all fields come from the same frame.
             // Parsing and display then run without holding it.
-            MyData inputDataLocal;      // Local copy of Input Data
-            inputDataLocal = new MyData();
+            MyData inputDataLocal = new MyData();      // Local copy of Input Data
             lock (m_inputDataLock)
             {
                 inputDataLocal.State = m_inputData.State;
@@ -523,12 +522,8 @@ namespace ChargeDisplay
                 m_adcResolutionV = m_adcResolutionV / 2;
             }
 
-            // Read voltage divider value
-            string tempVal;
-            tempVal = VoltageDividerTextBox.Text;
-
-            // Convert string to float
-            if (!double.TryParse(tempVal, out m_resistorDividerV))
+            // Read voltage divider value and convert it to float
+            if (!double.TryParse(VoltageDividerTextBox.Text, out m_resistorDividerV))
             {
                 MessageBox.Show("Enter a valid voltage divider value");
                 VoltageDividerTextBox.Text = "";
@@ -542,9 +537,6 @@ namespace ChargeDisplay
         // Apply Current Settings
         private void ApplyCSettings_Click(object sender, EventArgs e)
         {
-            //Local variables
-            string tempVal;                     // Variable to store text value
-
             // Both fields are parsed even after one fails, so every bad value gets its own message
             // box. The status strip keeps the last message.
             bool successCurrParams = true;      // Indicates that current parameters entered value
@@ -561,11 +553,8 @@ namespace ChargeDisplay
                 m_adcResolutionC = m_adcResolutionC / 2;
             }
 
-            // Read sense resistor value
-            tempVal = SenseRestextBox1.Text;
-
-            // Convert string to float
-            if (!double.TryParse(tempVal, out m_senseResistor))
+            // Read sense resistor value and convert it to float
+            if (!double.TryParse(SenseRestextBox1.Text, out m_senseResistor))
             {
                 MessageBox.Show("Enter a valid sense resistor value");
                 SenseRestextBox1.Text = "";
@@ -573,11 +562,8 @@ namespace ChargeDisplay
                 successCurrParams = false;
             }
 
-            // Read current gain value
-            tempVal = CurrentGaintextBox1.Text;
-
-            // Convert string to float
-            if (!double.TryParse(tempVal, out m_currentGain))
+            // Read current gain value and convert it to float
+            if (!double.TryParse(CurrentGaintextBox1.Text, out m_currentGain))
             {
                 MessageBox.Show("Enter a valid current gain value");
                 CurrentGaintextBox1.Text = "";
@@ -596,12 +582,8 @@ namespace ChargeDisplay
         // Apply Temperature Settings
         private void ApplyTSettings_Click(object sender, EventArgs e)
         {
-            // Read temperature scale value
-            string tempVal;
-            tempVal = textBox1_TempScale.Text;
-
-            // Convert string to float
-            if (!double.TryParse(tempVal, out m_temperatureScale))
+            // Read temperature scale value and convert it to float
+            if (!double.TryParse(textBox1_TempScale.Text, out m_temperatureScale))
             {
                 MessageBox.Show("Enter a valid temperature scale factor");
                 // m_temperatureScale is now 0, matching the text reset here, so temperatures
@@ -692,8 +674,8 @@ namespace ChargeDisplay
         /// </summary>
         private void button_ChartSettings_Click(object sender, EventArgs e)
         {
-             ChargerParametersUI newF = new ChargerParametersUI();
-             newF.Show();
+             ChargerParametersUI chartSettings = new ChargerParametersUI();
+             chartSettings.Show();
         }
 
         /// <summary>
